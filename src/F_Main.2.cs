@@ -2271,5 +2271,30 @@ namespace ZENRATRO
 
             #endregion
         }
+
+        private void b_print_Click(object sender, EventArgs e)
+        {
+            if (printDialog1.ShowDialog() == DialogResult.OK)
+            {
+                printDocument1.Print();
+            }
+        }
+
+        private void button16_Click(object sender, EventArgs e)
+        {
+            printPreviewDialog1.ShowDialog();
+        }
+
+        private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
+        {
+            // The layout and the single picture chosen on the case page.
+            li_dyms = comboBox1.SelectedIndex;
+            li_dytp = (int)numericUpDown1.Value;
+        }
+
+        private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
+        {
+            BlPrint(e, li_dyms);
+        }
     }
 }

@@ -6,6 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Data.OleDb;
 using ZENRATRO.Properties;
 using AForge.Video.DirectShow;
@@ -113,6 +115,14 @@ namespace ZENRATRO
 
 
 
+        private void u_blmbBindingSource_CurrentChanged(object sender, EventArgs e)
+        {
+            // Each template panel lists the phrases of the template chosen in it.
+            BindingSource mb = (BindingSource)sender;
+            BindingSource xx = mb == u_blmbBindingSource ? u_blmb_xxBindingSource : mb == u_blmbBindingSource1 ? u_blmb_xxBindingSource1 : u_blmb_xxBindingSource2;
+            xx.Filter = "mbid = " + (mb.Current == null ? 0 : ((DataRowView)mb.Current)["id"]);
+        }
+
         private void dgv_xx_jx_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             // b_save.Enabled is the form's edit-mode flag. Findings can be added only while a case
@@ -191,6 +201,12 @@ namespace ZENRATRO
             this.pictureBox4.ImageLocation = "";
             this.pictureBox5.ImageLocation = "";
             this.pictureBox6.ImageLocation = "";
+            this.pictureBox7.ImageLocation = "";
+            this.pictureBox8.ImageLocation = "";
+            this.pictureBox9.ImageLocation = "";
+            this.pictureBox10.ImageLocation = "";
+            this.pictureBox11.ImageLocation = "";
+            this.pictureBox12.ImageLocation = "";
             // Emptied because a save copies every file in pictemp into the case folder.
             foreach (string f in Directory.GetFiles("pictemp"))
             {
@@ -296,6 +312,69 @@ namespace ZENRATRO
 
         private void tsm_txcj_Click(object sender, EventArgs e)
         {
+            PictureBox pp;
+            pp = (PictureBox)contextMenuStrip1.SourceControl;
+            if (f == null || f.IsDisposed)
+            {
+                MessageBox.Show("请先打开视频", "提示");
+                return;
+            }
+            bctp(pp, f.videoSourcePlayer1.GetCurrentVideoFrame());
+        }
+
+        private void tsm_txdr_Click(object sender, EventArgs e)
+        {
+            PictureBox pp;
+            pp = (PictureBox)contextMenuStrip1.SourceControl;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                bctp(pp, Image.FromFile(openFileDialog1.FileName));
+            }
+        }
+
+        // Saves the picture in pictemp under the name of its box and shows it there.
+        private void bctp(PictureBox pp, Image im)
+        {
+            string s = "pictemp/" + pp.Name + ".jpg";
+            im.Save(s, ImageFormat.Jpeg);
+            im.Dispose();
+            pp.ImageLocation = s;
+        }
+
+        private void tsmi_bzdb_Click(object sender, EventArgs e)
+        {
+            tpdb("");
+        }
+
+        private void tsm_xjdb_Click(object sender, EventArgs e)
+        {
+            // Earlier cases keep their pictures under the picture root folder.
+            tpdb(Path.GetFullPath(Settings.Default.txml));
+        }
+
+        // Shows the box's picture beside one the user picks, starting in folder ml.
+        private void tpdb(string ml)
+        {
+            PictureBox pp;
+            pp = (PictureBox)contextMenuStrip1.SourceControl;
+            openFileDialog1.InitialDirectory = ml;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                F_db f = new F_db();
+                f.pictureBox1.ImageLocation = pp.ImageLocation;
+                f.pictureBox2.ImageLocation = openFileDialog1.FileName;
+                f.Show();
+            }
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            // The video window is gone, closed by the button or by its own close box.
+            if (f != null && f.IsDisposed)
+            {
+                b_dksp.Text = "打开视频";
+                b_dksp.ImageIndex = 5;
+            }
         }
 
         //打开摄像头
@@ -574,18 +653,18 @@ namespace ZENRATRO
                 // full image set.
                 if (bz_sfxjb)
                 {
-                    Directory.CreateDirectory(Settings.Default.txml + "\\" + str + this.tb_xm.Text);
+                    Directory.CreateDirectory(Settings.Default.txml + "/" + str + this.tb_xm.Text);
                 }
                 else
                 {
-                    foreach (string f in Directory.GetFiles(Settings.Default.txml + "\\" + str + this.tb_xm.Text))
+                    foreach (string f in Directory.GetFiles(Settings.Default.txml + "/" + str + this.tb_xm.Text))
                     {
                         File.Delete(f);
                     }
                 }
-                foreach (string f in Directory.GetFiles(Application.StartupPath + "\\pictemp"))
+                foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
                 {
-                    File.Copy(f, Settings.Default.txml + "\\" + str + this.tb_xm.Text + "\\" + f.Substring(f.LastIndexOf("\\")));
+                    File.Copy(f, Settings.Default.txml + "/" + str + this.tb_xm.Text + "/" + Path.GetFileName(f));
                 }
 
                 #endregion
@@ -635,30 +714,127 @@ namespace ZENRATRO
             }
             // Runs after the transaction whether it committed or not. The single backup copy of
             // the database is overwritten each time.
-            if (!Directory.Exists("d:\\databackup"))
+            if (!Directory.Exists("d:/databackup"))
             {
-                Directory.CreateDirectory("d:\\databackup");
+                Directory.CreateDirectory("d:/databackup");
             }
-            File.Copy(Application.StartupPath + "\\zenratro.mdb", "d:\\databackup\\zenratro.mdb", true);
-            if (!Directory.Exists("d:\\databackup\\picture"))
+            File.Copy(Application.StartupPath + "/zenratro.mdb", "d:/databackup/zenratro.mdb", true);
+            if (!Directory.Exists("d:/databackup/picture"))
             {
-                Directory.CreateDirectory("d:\\databackup\\picture");
+                Directory.CreateDirectory("d:/databackup/picture");
             }
-            if (Directory.Exists("d:\\databackup\\picture\\" + str + this.tb_xm.Text))
+            if (Directory.Exists("d:/databackup/picture/" + str + this.tb_xm.Text))
             {
-                foreach (string f in Directory.GetFiles("d:\\databackup\\picture\\" + str + this.tb_xm.Text))
+                foreach (string f in Directory.GetFiles("d:/databackup/picture/" + str + this.tb_xm.Text))
                 {
                     File.Delete(f);
                 }
             }
             else
             {
-                Directory.CreateDirectory("d:\\databackup\\picture\\" + str + this.tb_xm.Text);
+                Directory.CreateDirectory("d:/databackup/picture/" + str + this.tb_xm.Text);
             }
-            foreach (string f in Directory.GetFiles(Application.StartupPath + "\\pictemp"))
+            foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
             {
-                File.Copy(f, @"d:\databackup\picture\" + str + this.tb_xm.Text + "\\" + f.Substring(f.LastIndexOf("\\")));
+                File.Copy(f, "d:/databackup/picture/" + str + this.tb_xm.Text + "/" + Path.GetFileName(f));
             }
+        }
+
+        private void b_xg_Click(object sender, EventArgs e)
+        {
+            bjzt(true);
+        }
+
+        // Edit mode (true), or idle with a case shown (false).
+        private void bjzt(bool bj)
+        {
+            tb_xm.Enabled = bj;
+            rb_nan.Enabled = bj;
+            rb_nv.Enabled = bj;
+            mtb_nl.Enabled = bj;
+            tb_dh.Enabled = bj;
+            tb_dz.Enabled = bj;
+            textBox1.Enabled = bj;
+            comboBox2.Enabled = bj;
+            b_save.Enabled = bj;
+            b_qx.Enabled = bj;
+            b_new.Enabled = !bj;
+            b_xg.Enabled = !bj;
+            b_print.Enabled = !bj;
+            button16.Enabled = !bj;
+        }
+
+        private void xx_Click(object sender, EventArgs e)
+        {
+            // A findings mark changes only while a case is being edited.
+            if (b_save.Enabled)
+            {
+                Label l = (Label)sender;
+                l.Text = l.Text == "√" ? "" : "√";
+            }
+        }
+
+        // Shows the saved case bh with its findings marks and its pictures, and leaves the form idle.
+        private void show_bl(string bh)
+        {
+            OleDbConnection conn = new OleDbConnection(Settings.Default.zenratroConnectionString);
+            OleDbCommand cmd = new OleDbCommand("select * from u_bl where bh = ?", conn);
+            cmd.Parameters.AddWithValue("@bh", bh);
+            DataTable bl = new DataTable();
+            conn.Open();
+            try
+            {
+                bl.Load(cmd.ExecuteReader());
+            }
+            finally
+            {
+                conn.Close();
+            }
+            DataRow r = bl.Rows[0];
+            tb_bh.Text = bh;
+            tb_xm.Text = r["xm"].ToString();
+            rb_nan.Checked = r["xb"].ToString() == "男";
+            rb_nv.Checked = !rb_nan.Checked;
+            mtb_nl.Text = r["csrq"].ToString();
+            tb_dh.Text = r["lxdh"].ToString();
+            tb_dz.Text = r["lxdz"].ToString();
+            textBox1.Text = r["jcys"].ToString();
+            comboBox2.Text = r["jkqk"].ToString();
+            dateTimePicker1.Value = (DateTime)r["jlrq"];
+            string[] crlf = { "\r\n" };
+            listBoxJxbx.Items.Clear();
+            listBoxJxbx.Items.AddRange(r["jxbx"].ToString().Split(crlf, StringSplitOptions.RemoveEmptyEntries));
+            listBoxTspg.Items.Clear();
+            listBoxTspg.Items.AddRange(r["tspg"].ToString().Split(crlf, StringSplitOptions.RemoveEmptyEntries));
+            listBoxYlbj.Items.Clear();
+            listBoxYlbj.Items.AddRange(r["ylbj"].ToString().Split(crlf, StringSplitOptions.RemoveEmptyEntries));
+
+            zenratroDataSetTableAdapters.u_bl_xxbxTableAdapter ta = new ZENRATRO.zenratroDataSetTableAdapters.u_bl_xxbxTableAdapter();
+            ta.Fill(u_bl_xxbx, bh);
+            for (int i = 0; i < u_bl_xxbx.Count; i++)
+            {
+                tableLayoutPanel1.Controls["xx_" + i.ToString() + "1"].Text = u_bl_xxbx[i].bz_1 == 1 ? "√" : "";
+                tableLayoutPanel1.Controls["xx_" + i.ToString() + "2"].Text = u_bl_xxbx[i].bz_2 == 1 ? "√" : "";
+                tableLayoutPanel1.Controls["xx_" + i.ToString() + "3"].Text = u_bl_xxbx[i].bz_3 == 1 ? "√" : "";
+            }
+
+            // pictemp gets the case's pictures again, each shown in the box its file is named after.
+            Directory.CreateDirectory("pictemp");
+            foreach (string f in Directory.GetFiles("pictemp"))
+            {
+                File.Delete(f);
+            }
+            for (int i = 1; i <= 12; i++)
+            {
+                (tabPage1.Controls["pictureBox" + i] as PictureBox).ImageLocation = "";
+            }
+            foreach (string f in Directory.GetFiles(r["txlj"] + "/" + bh + r["xm"]))
+            {
+                string s = "pictemp/" + Path.GetFileName(f);
+                File.Copy(f, s);
+                (tabPage1.Controls[Path.GetFileNameWithoutExtension(f)] as PictureBox).ImageLocation = s;
+            }
+            bjzt(false);
         }
 
         private void b_open_Click(object sender, EventArgs e)
