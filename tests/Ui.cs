@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ZENRATRO.Tests
 {
@@ -16,13 +15,30 @@ namespace ZENRATRO.Tests
     // Modal windows get the answers queued for them in turn; one without an answer is closed.
     public class Ui
     {
-        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory + "/";
         public readonly List<string> Messages = new List<string>();
         public F_Main Main;
         readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         readonly HashSet<Form> answered = new HashSet<Form>();
 
+        // The test host's folder is Application.StartupPath, where b_save looks for pictemp and
+        // zenratro.mdb; links there lead to the ones in the tests' folder, the exe's folder.
+        static Ui()
+        {
+            Directory.CreateDirectory(Dir + "pictemp");
+            foreach (string name in new[] { "pictemp", "zenratro.mdb" })
+            {
+                Process.Start("ln", "-sfn " + Dir + name + " " + Path.Combine(Application.StartupPath, name)).WaitForExit();
+            }
+        }
+
         public static void Run(Action<Ui> test, params string[] cameras)
+        {
+            Run(test, cameras, new Action<Form>[0]);
+        }
+
+        // Starts with the cameras given and the answers queued for the modal windows of the start.
+        public static void Run(Action<Ui> test, string[] cameras, params Action<Form>[] answers)
         {
             Directory.SetCurrentDirectory(Dir);
             if (Directory.Exists("camera"))
@@ -35,7 +51,11 @@ namespace ZENRATRO.Tests
                 Picture("camera/" + camera, Color.Green);
             }
             Ui ui = new Ui();
-            Exception error = new Exception("the test did not run");
+            foreach (Action<Form> answer in answers)
+            {
+                ui.Answer(answer);
+            }
+            Exception error = new Exception("the test did not run"), thrown = null;
             Thread thread = new Thread(() =>
             {
                 try
@@ -43,6 +63,7 @@ namespace ZENRATRO.Tests
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                     timer.Tick += (s, e) => ui.AnswerModal();
                     timer.Start();
+                    Application.ThreadException += (s, e) => thrown = thrown ?? e.Exception;
                     ui.Main = new F_Main();
                     bool refused = false;
                     ui.Main.FormClosing += (s, e) => { e.Cancel = !refused; refused = true; };
@@ -57,7 +78,14 @@ namespace ZENRATRO.Tests
                         {
                             error = ex;
                         }
-                        ui.Main.Close();
+                        if (ui.Main.IsDisposed)
+                        {
+                            Application.ExitThread();
+                        }
+                        else
+                        {
+                            ui.Main.Close();
+                        }
                     };
                     Application.Run(ui.Main);
                     timer.Dispose();
@@ -69,7 +97,9 @@ namespace ZENRATRO.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(thread.Join(120000), "the UI thread did not end");
+            bool ended = thread.Join(120000);
+            error = thrown ?? error;
+            Assert.True(ended, "the UI thread did not end");
             if (error != null)
             {
                 throw new Exception(error.Message, error);
@@ -97,14 +127,8 @@ namespace ZENRATRO.Tests
                     {
                         Messages.Add((string)text.GetValue(f));
                     }
-                    if (answers.Count > 0)
-                    {
-                        answers.Dequeue()(f);
-                    }
-                    else
-                    {
-                        f.Close();
-                    }
+                    Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (Action<Form>)(w => w.Close());
+                    f.BeginInvoke((MethodInvoker)(() => answer(f)));
                     return;
                 }
             }
@@ -124,6 +148,38 @@ namespace ZENRATRO.Tests
         public void Click(string button)
         {
             Get<ToolStripItem>(button).PerformClick();
+        }
+
+        public string[] Phrases(string grid)
+        {
+            List<string> phrases = new List<string>();
+            foreach (DataGridViewRow row in Get<DataGridView>(grid).Rows)
+            {
+                phrases.Add((string)row.Cells[0].Value);
+            }
+            return phrases.ToArray();
+        }
+
+        // Double-clicks a row of a grid, as Mono raises it.
+        public void DoubleClick(string grid, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<DataGridView>(grid), new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
+        // Opens the picture menu on a picture box as a right click does; false when it is not shown.
+        public bool Menu(int box)
+        {
+            ContextMenuStrip menu = Get<ContextMenuStrip>("contextMenuStrip1");
+            menu.Show(Get<PictureBox>("pictureBox" + box), Point.Empty);
+            return menu.Visible;
+        }
+
+        // Clicks an item of the picture menu of a box.
+        public void Menu(int box, string item)
+        {
+            Assert.True(Menu(box));
+            Get<ToolStripMenuItem>(item).PerformClick();
+            Get<ContextMenuStrip>("contextMenuStrip1").Close();
         }
 
         // Lets the UI thread work, the answers to modal windows included, for a while.
