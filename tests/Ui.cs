@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace ZENRATRO.Tests
@@ -19,12 +21,19 @@ namespace ZENRATRO.Tests
         public readonly List<string> Messages = new List<string>();
         public F_Main Main;
         readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
-        readonly HashSet<Form> answered = new HashSet<Form>();
+        Form pending;
 
         // The test host's folder is Application.StartupPath, where b_save looks for pictemp and
         // zenratro.mdb; links there lead to the ones in the tests' folder, the exe's folder.
         static Ui()
         {
+            foreach (string folder in new[] { "picture", "d:" })
+            {
+                if (Directory.Exists(Dir + folder))
+                {
+                    Directory.Delete(Dir + folder, true);
+                }
+            }
             Directory.CreateDirectory(Dir + "pictemp");
             foreach (string name in new[] { "pictemp", "zenratro.mdb" })
             {
@@ -102,7 +111,7 @@ namespace ZENRATRO.Tests
             Assert.True(ended, "the UI thread did not end");
             if (error != null)
             {
-                throw new Exception(error.Message, error);
+                throw new Exception(error.Message + " Messages: " + string.Join(" | ", ui.Messages), error);
             }
         }
 
@@ -116,22 +125,28 @@ namespace ZENRATRO.Tests
             Answer(f => f.DialogResult = result);
         }
 
+        // Answers the innermost modal window once; the next answer goes to the window that is
+        // innermost after it.
         void AnswerModal()
         {
+            Form innermost = null;
             foreach (Form f in Application.OpenForms)
             {
-                if (f.Modal && f.Visible && answered.Add(f))
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        Messages.Add((string)text.GetValue(f));
-                    }
-                    Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (Action<Form>)(w => w.Close());
-                    f.BeginInvoke((MethodInvoker)(() => answer(f)));
-                    return;
-                }
+                innermost = f.Modal && f.Visible ? f : innermost;
             }
+            if (innermost == null || innermost == pending)
+            {
+                pending = innermost;
+                return;
+            }
+            pending = innermost;
+            FieldInfo text = innermost.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null)
+            {
+                Messages.Add((string)text.GetValue(innermost));
+            }
+            Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (Action<Form>)(w => w.Close());
+            innermost.BeginInvoke((MethodInvoker)(() => answer(innermost)));
         }
 
         // A control or component of the form by its name.
@@ -164,6 +179,52 @@ namespace ZENRATRO.Tests
         public void DoubleClick(string grid, int row)
         {
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<DataGridView>(grid), new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
+        // Clicks a mark label of the findings table: row, then 1 轻, 2 中 or 3 重.
+        public void Mark(int row, int mark)
+        {
+            Label label = (Label)Get<TableLayoutPanel>("tableLayoutPanel1").Controls["xx_" + row + mark];
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+        }
+
+        public string Marks()
+        {
+            string marks = "";
+            foreach (Control label in Get<TableLayoutPanel>("tableLayoutPanel1").Controls)
+            {
+                marks += label.Name.StartsWith("xx_") && label.Text == "√" ? label.Name + " " : "";
+            }
+            return marks;
+        }
+
+        // A new case with its fields filled; it is not saved.
+        public void NewCase(string name)
+        {
+            Click("b_new");
+            Get<TextBox>("tb_xm").Text = name;
+            Get<MaskedTextBox>("mtb_nl").Text = "36";
+            Get<TextBox>("tb_dh").Text = "13800000000";
+            Get<TextBox>("tb_dz").Text = "和平路1号";
+            Get<TextBox>("textBox1").Text = "李医生";
+            Get<ComboBox>("comboBox2").Text = "Ⅱ";
+            Get<RadioButton>("rb_nv").Checked = true;
+        }
+
+        public static DataTable Sql(string sql, params object[] values)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Dir + "zenratro.mdb"))
+            {
+                SqliteCommand cmd = new SqliteCommand(sql, conn);
+                foreach (object value in values)
+                {
+                    cmd.Parameters.Add(new SqliteParameter { Value = value });
+                }
+                conn.Open();
+                DataTable table = new DataTable();
+                table.Load(cmd.ExecuteReader());
+                return table;
+            }
         }
 
         // Opens the picture menu on a picture box as a right click does; false when it is not shown.
