@@ -35,6 +35,8 @@ namespace ZENRATRO.Tests
                 }
             }
             Directory.CreateDirectory(Dir + "pictemp");
+            // Mono's file dialog starts on the desktop folder when it is given no folder.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             foreach (string name in new[] { "pictemp", "zenratro.mdb" })
             {
                 Process.Start("ln", "-sfn " + Dir + name + " " + Path.Combine(Application.StartupPath, name)).WaitForExit();
@@ -146,7 +148,16 @@ namespace ZENRATRO.Tests
                 Messages.Add((string)text.GetValue(innermost));
             }
             Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (Action<Form>)(w => w.Close());
-            innermost.BeginInvoke((MethodInvoker)(() => answer(innermost)));
+            Form answered = innermost;
+            EventHandler hidden = null;
+            hidden = (s, e) =>
+            {
+                // A dialog shows the same window each time: once hidden, it may be answered again.
+                pending = pending == answered ? null : pending;
+                answered.VisibleChanged -= hidden;
+            };
+            answered.VisibleChanged += hidden;
+            answered.BeginInvoke((MethodInvoker)(() => answer(answered)));
         }
 
         // A control or component of the form by its name.
@@ -157,7 +168,12 @@ namespace ZENRATRO.Tests
 
         public static T Get<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance) == null)
+            {
+                type = type.BaseType;
+            }
+            return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
         }
 
         public void Click(string button)
@@ -179,6 +195,29 @@ namespace ZENRATRO.Tests
         public void DoubleClick(string grid, int row)
         {
             typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<DataGridView>(grid), new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
+        // An answer for the form's file dialog: the file is typed in and opened.
+        public Action<Form> PickFile(string path)
+        {
+            OpenFileDialog dialog = Get<OpenFileDialog>("openFileDialog1");
+            return f =>
+            {
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+            };
+        }
+
+        public T Window<T>() where T : Form
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f is T)
+                {
+                    return (T)f;
+                }
+            }
+            return null;
         }
 
         // Clicks a mark label of the findings table: row, then 1 轻, 2 中 or 3 重.
@@ -231,7 +270,9 @@ namespace ZENRATRO.Tests
         public bool Menu(int box)
         {
             ContextMenuStrip menu = Get<ContextMenuStrip>("contextMenuStrip1");
-            menu.Show(Get<PictureBox>("pictureBox" + box), Point.Empty);
+            PictureBox source = Get<PictureBox>("pictureBox" + box);
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { source });
+            menu.Show(source, Point.Empty);
             return menu.Visible;
         }
 
