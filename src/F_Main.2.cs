@@ -2294,7 +2294,20 @@ namespace ZENRATRO
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)
         {
-            BlPrint(e, li_dyms);
+            // Mono's libgdiplus leaves out text laid out in a rectangle on a page of more than
+            // 100 dpi, as a printer's is, so the report is drawn on a 100 dpi picture of the page.
+            using (Bitmap page = new Bitmap(e.PageBounds.Width, e.PageBounds.Height))
+            {
+                page.SetResolution(100, 100);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    PrintPageEventArgs pe = new PrintPageEventArgs(g, e.MarginBounds, e.PageBounds, e.PageSettings);
+                    BlPrint(pe, li_dyms);
+                    e.HasMorePages = pe.HasMorePages;
+                }
+                e.Graphics.DrawImage(page, 0, 0, e.PageBounds.Width, e.PageBounds.Height);
+            }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -248,6 +249,42 @@ namespace ZENRATRO.Tests
             Get<TextBox>("textBox1").Text = "李医生";
             Get<ComboBox>("comboBox2").Text = "Ⅱ";
             Get<RadioButton>("rb_nv").Checked = true;
+        }
+
+        // Saves a case with marks, list items and two pictures, then leaves the form empty and idle.
+        public string SaveCase(string name)
+        {
+            NewCase(name);
+            DoubleClick("dgv_xx_jx", 0);
+            DoubleClick("dgv_xx_jx", 1);
+            DoubleClick("dgv_xx_yl", 1);
+            Mark(1, 2);
+            Mark(5, 3);
+            Picture("pictemp/pictureBox3.jpg", System.Drawing.Color.Red);
+            Picture("pictemp/pictureBox11.jpg", System.Drawing.Color.Blue);
+            Click("b_save");
+            string bh = Get<TextBox>("tb_bh").Text;
+            Click("b_new");
+            Mark(1, 2);
+            Mark(5, 3);
+            Click("b_qx");
+            return bh;
+        }
+
+        // Opens a saved case through the open dialog, with its 打开 (button1) or 预览 (button2).
+        public void OpenCase(string bh, string button, params Action<Form>[] then)
+        {
+            Answer(f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "dataGridView1");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == bh).Cells[0];
+                Get<Button>(f, button).PerformClick();
+            });
+            foreach (Action<Form> answer in then)
+            {
+                Answer(answer);
+            }
+            Click("b_open");
         }
 
         public static DataTable Sql(string sql, params object[] values)
