@@ -784,7 +784,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     // The second group starts right below the last row of the first, or right
@@ -855,7 +855,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     xxb_Font.Dispose();
@@ -1036,7 +1036,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     if (row_gx.Length > 0)
@@ -1098,7 +1098,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     xxb_Font.Dispose();
@@ -1298,7 +1298,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     if (row_gx.Length > 0)
@@ -1360,7 +1360,7 @@ namespace ZENRATRO
                                 rec.Y += rec.Height;
                             }
 
-                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                            e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                         }
                     }
                     xxb_Font.Dispose();
@@ -1871,7 +1871,7 @@ namespace ZENRATRO
                                     rec.Y += rec.Height;
                                 }
 
-                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                             }
                         }
                         if (row_gx.Length > 0)
@@ -1933,7 +1933,7 @@ namespace ZENRATRO
                                     rec.Y += rec.Height;
                                 }
 
-                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                             }
                         }
                         xxb_Font.Dispose();
@@ -2179,7 +2179,7 @@ namespace ZENRATRO
                                     rec.Y += rec.Height;
                                 }
 
-                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                             }
                         }
                         if (row_gx.Length > 0)
@@ -2241,7 +2241,7 @@ namespace ZENRATRO
                                     rec.Y += rec.Height;
                                 }
 
-                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right + 90, rec.Top);
+                                e.Graphics.DrawLine(Pens.Black, startX + 30, rec.Top, rec.Right, rec.Top);
                             }
                         }
                         xxb_Font.Dispose();
