@@ -8,8 +8,6 @@ namespace ZENRATRO
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new F_Main());
         }
     }
