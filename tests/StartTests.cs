@@ -20,6 +20,18 @@ namespace ZENRATRO.Tests
         }
 
         [Fact]
+        public void ProgramStartEndsAfterTheRefusal()
+        {
+            Ui ui = Ui.Start(new string[0]);
+            ui.OnUiThread(() =>
+            {
+                typeof(F_Main).Assembly.EntryPoint.Invoke(null, null);
+                return null;
+            });
+            Assert.Equal(new[] { "未找的指定的加密锁！", "未检测到视频输入设备！" }, ui.Messages);
+        }
+
+        [Fact]
         public void NoCameraSaysSoAndDisablesVideo()
         {
             Ui.Run(ui =>

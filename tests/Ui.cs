@@ -52,6 +52,41 @@ namespace ZENRATRO.Tests
         // Starts with the cameras given and the answers queued for the modal windows of the start.
         public static void Run(Action<Ui> test, string[] cameras, params Action<Form>[] answers)
         {
+            Ui ui = Start(cameras, answers);
+            ui.OnUiThread(() =>
+            {
+                Exception error = new Exception("the test did not run");
+                ui.Main = new F_Main();
+                bool refused = false;
+                ui.Main.FormClosing += (s, e) => { e.Cancel = !refused; refused = true; };
+                ui.Main.Shown += (s, e) =>
+                {
+                    try
+                    {
+                        test(ui);
+                        error = null;
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    if (ui.Main.IsDisposed)
+                    {
+                        Application.ExitThread();
+                    }
+                    else
+                    {
+                        ui.Main.Close();
+                    }
+                };
+                Application.Run(ui.Main);
+                return error;
+            });
+        }
+
+        // A harness with the cameras given and the answers queued for the modal windows.
+        public static Ui Start(string[] cameras, params Action<Form>[] answers)
+        {
             Directory.SetCurrentDirectory(Dir);
             if (Directory.Exists("camera"))
             {
@@ -67,39 +102,22 @@ namespace ZENRATRO.Tests
             {
                 ui.Answer(answer);
             }
-            Exception error = new Exception("the test did not run"), thrown = null;
+            return ui;
+        }
+
+        // Runs the body on a UI thread of its own, modal windows answered, and throws its error.
+        public void OnUiThread(Func<Exception> body)
+        {
+            Exception error = null, thrown = null;
             Thread thread = new Thread(() =>
             {
                 try
                 {
                     System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                    timer.Tick += (s, e) => ui.AnswerModal();
+                    timer.Tick += (s, e) => AnswerModal();
                     timer.Start();
                     Application.ThreadException += (s, e) => thrown = thrown ?? e.Exception;
-                    ui.Main = new F_Main();
-                    bool refused = false;
-                    ui.Main.FormClosing += (s, e) => { e.Cancel = !refused; refused = true; };
-                    ui.Main.Shown += (s, e) =>
-                    {
-                        try
-                        {
-                            test(ui);
-                            error = null;
-                        }
-                        catch (Exception ex)
-                        {
-                            error = ex;
-                        }
-                        if (ui.Main.IsDisposed)
-                        {
-                            Application.ExitThread();
-                        }
-                        else
-                        {
-                            ui.Main.Close();
-                        }
-                    };
-                    Application.Run(ui.Main);
+                    error = body();
                     timer.Dispose();
                 }
                 catch (Exception ex)
@@ -114,7 +132,7 @@ namespace ZENRATRO.Tests
             Assert.True(ended, "the UI thread did not end");
             if (error != null)
             {
-                throw new Exception(error.Message + " Messages: " + string.Join(" | ", ui.Messages), error);
+                throw new Exception(error.Message + " Messages: " + string.Join(" | ", Messages), error);
             }
         }
 
