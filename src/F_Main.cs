@@ -179,6 +179,8 @@ namespace ZENRATRO
             mtb_nl.Enabled = true;
             tb_dh.Enabled = true;
             tb_dz.Enabled = true;
+            textBox1.Enabled = true;
+            comboBox2.Enabled = true;
             listBoxJxbx.Items.Clear();
             listBoxTspg.Items.Clear();
             listBoxYlbj.Items.Clear();
@@ -657,6 +659,7 @@ namespace ZENRATRO
                 }
                 else
                 {
+                    Directory.CreateDirectory(Settings.Default.txml + "/" + str + this.tb_xm.Text);
                     foreach (string f in Directory.GetFiles(Settings.Default.txml + "/" + str + this.tb_xm.Text))
                     {
                         File.Delete(f);
