@@ -2272,8 +2272,12 @@ namespace ZENRATRO
             #endregion
         }
 
+        // Mono's print dialog wraps the document's print controller in a status dialog, and its
+        // print preview prints through such a wrapper when it finds one: each job starts from the
+        // printer's own controller.
         private void b_print_Click(object sender, EventArgs e)
         {
+            printDocument1.PrintController = new StandardPrintController();
             if (printDialog1.ShowDialog() == DialogResult.OK)
             {
                 printDocument1.Print();
@@ -2282,6 +2286,7 @@ namespace ZENRATRO
 
         private void button16_Click(object sender, EventArgs e)
         {
+            printDocument1.PrintController = new StandardPrintController();
             printPreviewDialog1.ShowDialog();
         }
 

@@ -2,6 +2,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,8 +22,11 @@ namespace ZENRATRO.Tests
             ui.Get<ComboBox>("comboBox1").SelectedIndex = layout;
             ui.Get<NumericUpDown>("numericUpDown1").Value = picture;
             PreviewPrintController pages = new PreviewPrintController();
-            ui.Get<PrintDocument>("printDocument1").PrintController = pages;
-            ui.Answer(f => Ui.Get<Button>(ui.Get<PrintDialog>("printDialog1"), "accept_button").PerformClick());
+            ui.Answer(f =>
+            {
+                ui.Get<PrintDocument>("printDocument1").PrintController = pages;
+                Ui.Get<Button>(ui.Get<PrintDialog>("printDialog1"), "accept_button").PerformClick();
+            });
             ui.Click("b_print");
             return pages.GetPreviewPageInfo().Select(p => p.Image).ToArray();
         }
@@ -44,21 +48,45 @@ namespace ZENRATRO.Tests
             return new string(found.OrderBy(ch => ch).ToArray());
         }
 
+        static readonly string Pdf = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), "PDF");
+
+        static int Printed()
+        {
+            return Directory.Exists(Pdf) ? Directory.GetFiles(Pdf).Length : 0;
+        }
+
+        // Prints with b_print, the print dialog answered OK, and waits for the PDF of the printer.
+        static int PrintToPdf(Ui ui)
+        {
+            int before = Printed();
+            ui.Answer(f => Ui.Get<Button>(ui.Get<PrintDialog>("printDialog1"), "accept_button").PerformClick());
+            ui.Click("b_print");
+            for (int i = 0; i < 300 && Printed() == before; i++)
+            {
+                Ui.Wait(100);
+            }
+            return Printed() - before;
+        }
+
         [Fact]
-        public void PrintSendsTheReportToThePrinter()
+        public void PrintAndPreviewInOneStartEachDoTheirJob()
         {
             Ui.Run(ui =>
             {
                 ShowCase(ui, "打印");
-                string folder = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile), "PDF");
-                int before = Directory.Exists(folder) ? Directory.GetFiles(folder).Length : 0;
-                ui.Answer(f => Ui.Get<Button>(ui.Get<PrintDialog>("printDialog1"), "accept_button").PerformClick());
-                ui.Click("b_print");
-                for (int i = 0; i < 300 && (!Directory.Exists(folder) || Directory.GetFiles(folder).Length == before); i++)
+                Assert.Equal(1, PrintToPdf(ui));
+                ui.Get<ComboBox>("comboBox1").SelectedIndex = 8;
+                PreviewPageInfo[] shown = null;
+                ui.Answer(f =>
                 {
-                    Ui.Wait(100);
-                }
-                Assert.Equal(before + 1, Directory.GetFiles(folder).Length);
+                    PrintPreviewControl preview = ((PrintPreviewDialog)f).PrintPreviewControl;
+                    typeof(PrintPreviewControl).GetMethod("GeneratePreview", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(preview, null);
+                    shown = Ui.Get<PreviewPageInfo[]>(preview, "page_infos");
+                    f.Close();
+                });
+                ui.Get<Button>("button16").PerformClick();
+                Assert.Equal(2, shown.Length);
+                Assert.Equal(1, PrintToPdf(ui));
             }, "cam.png");
         }
 
