@@ -160,6 +160,10 @@ namespace ZENRATRO.Tests
                 pending = innermost;
                 return;
             }
+            if (Listing(innermost))
+            {
+                return;
+            }
             pending = innermost;
             FieldInfo text = innermost.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             if (text != null)
@@ -177,6 +181,37 @@ namespace ZENRATRO.Tests
             };
             answered.VisibleChanged += hidden;
             answered.BeginInvoke((MethodInvoker)(() => answer(answered)));
+        }
+
+        // Mono's file dialog deadlocks when it is closed while its thumbnail thread waits for the
+        // UI thread. As a user does, a window is answered only once its folder is listed and each
+        // picture there has its thumbnail, none of them waiting to be drawn.
+        static bool Listing(Control window)
+        {
+            if (window.GetType().Name != "MWFFileView")
+            {
+                return window.Controls.Cast<Control>().Any(Listing);
+            }
+            object thumbnails = Get<object>(window, "thumbCreator");
+            if (thumbnails == null)
+            {
+                return true;
+            }
+            foreach (ListViewItem item in ((ListView)window).Items)
+            {
+                object entry = item.GetType().GetProperty("FSEntry").GetValue(item);
+                if (entry != null && (bool)entry.GetType().GetMethod("IsImageFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(entry, null) && Get<object>(entry, "<Image>k__BackingField") == null)
+                {
+                    return true;
+                }
+            }
+            object drawing = Get<object>(thumbnails, "lockobject");
+            if (!Monitor.TryEnter(drawing))
+            {
+                return true;
+            }
+            Monitor.Exit(drawing);
+            return false;
         }
 
         // A control or component of the form by its name.
