@@ -154,13 +154,17 @@ namespace ZENRATRO
             //新建按键事件
             if (b_save.Enabled)
             {
-                // Yes saves, then continues clearing. No drops the edits. Cancel keeps the current
-                // form.
+                // Yes saves, then continues clearing once the save went through. No drops the
+                // edits. Cancel keeps the current form.
                 DialogResult res;
                 res = MessageBox.Show("修改的记录还未保存，要保存吗？", "提示", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 if (res == DialogResult.Yes)
                 {
                     b_save.PerformClick();
+                    if (b_save.Enabled)
+                    {
+                        return;
+                    }
                 }
                 else if (res == DialogResult.Cancel)
                 {
@@ -172,6 +176,15 @@ namespace ZENRATRO
             rb_nan.Checked = true;
             tb_dh.Clear();
             tb_dz.Clear();
+            mtb_nl.Clear();
+            comboBox2.Text = "";
+            foreach (Control c in tableLayoutPanel1.Controls)
+            {
+                if (c.Name.StartsWith("xx_"))
+                {
+                    c.Text = "";
+                }
+            }
 
             tb_xm.Enabled = true;
             rb_nan.Enabled = true;
@@ -192,9 +205,9 @@ namespace ZENRATRO
             b_xg.Enabled = false;
             
             //清除图片
-            if (!Directory.Exists("pictemp"))
+            if (!Directory.Exists(Application.StartupPath + "/pictemp"))
             {
-                Directory.CreateDirectory("pictemp");
+                Directory.CreateDirectory(Application.StartupPath + "/pictemp");
                 return;
             }
             this.pictureBox1.ImageLocation = "";
@@ -210,7 +223,7 @@ namespace ZENRATRO
             this.pictureBox11.ImageLocation = "";
             this.pictureBox12.ImageLocation = "";
             // Emptied because a save copies every file in pictemp into the case folder.
-            foreach (string f in Directory.GetFiles("pictemp"))
+            foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
             {
                 File.Delete(f);
             }
@@ -337,7 +350,7 @@ namespace ZENRATRO
         // Saves the picture in pictemp under the name of its box and shows it there.
         private void bctp(PictureBox pp, Image im)
         {
-            string s = "pictemp/" + pp.Name + ".jpg";
+            string s = Application.StartupPath + "/pictemp/" + pp.Name + ".jpg";
             im.Save(s, ImageFormat.Jpeg);
             im.Dispose();
             pp.ImageLocation = s;
@@ -706,7 +719,7 @@ namespace ZENRATRO
                     ot.Rollback();
                     ot.Dispose();
                 }
-
+                return;
             }
             finally
             {
@@ -715,31 +728,38 @@ namespace ZENRATRO
                     cmd.Connection.Close();
                 }
             }
-            // Runs after the transaction whether it committed or not. The single backup copy of
-            // the database is overwritten each time.
-            if (!Directory.Exists("d:/databackup"))
+            // Runs once the transaction has committed. The single backup copy of the database is
+            // overwritten each time. A backup that fails leaves the saved case and says why.
+            try
             {
-                Directory.CreateDirectory("d:/databackup");
-            }
-            File.Copy(Application.StartupPath + "/zenratro.mdb", "d:/databackup/zenratro.mdb", true);
-            if (!Directory.Exists("d:/databackup/picture"))
-            {
-                Directory.CreateDirectory("d:/databackup/picture");
-            }
-            if (Directory.Exists("d:/databackup/picture/" + str + this.tb_xm.Text))
-            {
-                foreach (string f in Directory.GetFiles("d:/databackup/picture/" + str + this.tb_xm.Text))
+                if (!Directory.Exists("d:/databackup"))
                 {
-                    File.Delete(f);
+                    Directory.CreateDirectory("d:/databackup");
+                }
+                File.Copy(Application.StartupPath + "/zenratro.mdb", "d:/databackup/zenratro.mdb", true);
+                if (!Directory.Exists("d:/databackup/picture"))
+                {
+                    Directory.CreateDirectory("d:/databackup/picture");
+                }
+                if (Directory.Exists("d:/databackup/picture/" + str + this.tb_xm.Text))
+                {
+                    foreach (string f in Directory.GetFiles("d:/databackup/picture/" + str + this.tb_xm.Text))
+                    {
+                        File.Delete(f);
+                    }
+                }
+                else
+                {
+                    Directory.CreateDirectory("d:/databackup/picture/" + str + this.tb_xm.Text);
+                }
+                foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
+                {
+                    File.Copy(f, "d:/databackup/picture/" + str + this.tb_xm.Text + "/" + Path.GetFileName(f));
                 }
             }
-            else
+            catch (Exception ex)
             {
-                Directory.CreateDirectory("d:/databackup/picture/" + str + this.tb_xm.Text);
-            }
-            foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
-            {
-                File.Copy(f, "d:/databackup/picture/" + str + this.tb_xm.Text + "/" + Path.GetFileName(f));
+                MessageBox.Show(ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
 
@@ -822,8 +842,8 @@ namespace ZENRATRO
             }
 
             // pictemp gets the case's pictures again, each shown in the box its file is named after.
-            Directory.CreateDirectory("pictemp");
-            foreach (string f in Directory.GetFiles("pictemp"))
+            Directory.CreateDirectory(Application.StartupPath + "/pictemp");
+            foreach (string f in Directory.GetFiles(Application.StartupPath + "/pictemp"))
             {
                 File.Delete(f);
             }
@@ -833,7 +853,7 @@ namespace ZENRATRO
             }
             foreach (string f in Directory.GetFiles(r["txlj"] + "/" + bh + r["xm"]))
             {
-                string s = "pictemp/" + Path.GetFileName(f);
+                string s = Application.StartupPath + "/pictemp/" + Path.GetFileName(f);
                 File.Copy(f, s);
                 (tabPage1.Controls[Path.GetFileNameWithoutExtension(f)] as PictureBox).ImageLocation = s;
             }

@@ -89,7 +89,7 @@ namespace ZENRATRO.Tests
                 Ui.Wait(300);
                 ui.Menu(3, "tsm_txcj");
                 ui.Click("b_dksp");
-                Assert.Equal("pictemp/pictureBox3.jpg", ui.Get<PictureBox>("pictureBox3").ImageLocation);
+                Assert.Equal(Application.StartupPath + "/pictemp/pictureBox3.jpg", ui.Get<PictureBox>("pictureBox3").ImageLocation);
                 Assert.True(Near(Color.Green, Pixel(ui.Get<PictureBox>("pictureBox3"))));
                 ui.Click("b_save");
                 Assert.True(File.Exists("picture/" + ui.Get<TextBox>("tb_bh").Text + "采集/pictureBox3.jpg"));
@@ -105,7 +105,7 @@ namespace ZENRATRO.Tests
                 ui.NewCase("导入");
                 ui.Answer(ui.PickFile(Ui.Dir + "import.png"));
                 ui.Menu(5, "tsm_txdr");
-                Assert.Equal("pictemp/pictureBox5.jpg", ui.Get<PictureBox>("pictureBox5").ImageLocation);
+                Assert.Equal(Application.StartupPath + "/pictemp/pictureBox5.jpg", ui.Get<PictureBox>("pictureBox5").ImageLocation);
                 Assert.True(Near(Color.Blue, Pixel(ui.Get<PictureBox>("pictureBox5"))));
                 ui.Click("b_save");
                 Assert.True(File.Exists("picture/" + ui.Get<TextBox>("tb_bh").Text + "导入/pictureBox5.jpg"));

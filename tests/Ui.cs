@@ -34,6 +34,8 @@ namespace ZENRATRO.Tests
                 {
                     Directory.Delete(Dir + folder, true);
                 }
+                // A test of a failed save leaves a file in the folder's place when it fails.
+                File.Delete(Dir + folder);
             }
             Directory.CreateDirectory(Dir + "pictemp");
             // Mono's file dialog starts on the desktop folder when it is given no folder.
@@ -318,8 +320,6 @@ namespace ZENRATRO.Tests
             Click("b_save");
             string bh = Get<TextBox>("tb_bh").Text;
             Click("b_new");
-            Mark(1, 2);
-            Mark(5, 3);
             Click("b_qx");
             return bh;
         }
