@@ -25,14 +25,15 @@ namespace ZENRATRO
             Font bgFont = new Font("楷体_GB2312", 16, FontStyle.Bold);
             Font tsFont = new Font("宋体", 10, FontStyle.Regular);
             Font tsFont_Bold = new Font("宋体", 10, FontStyle.Bold);
+            Pen pen2 = new Pen(Brushes.Black, 2);
             float startX, startY, rightX, bottomY, width, lineh, lineh1,lineh2;
             // A PrintPage Graphics has its origin at the printer's hard margin, not at the paper
             // edge. Subtracting the hard margin puts the text at MarginBounds on paper. Example:
-            // Left 100, HardMarginX 18 and Right 750 give startX 82 and width 668.
+            // Left 100, HardMarginX 18 and Right 750 give startX 82 and width 650.
             startX = e.MarginBounds.Left - e.PageSettings.HardMarginX;
             startY = e.MarginBounds.Top - e.PageSettings.HardMarginY;
-            rightX = e.MarginBounds.Right;
-            bottomY = e.MarginBounds.Bottom;
+            rightX = e.MarginBounds.Right - e.PageSettings.HardMarginX;
+            bottomY = e.MarginBounds.Bottom - e.PageSettings.HardMarginY;
             width = rightX - startX;
             // Measured on e.Graphics, so the heights are in the same page units as the margins.
             // Every row height below is derived from these three.
@@ -58,7 +59,10 @@ namespace ZENRATRO
                 // title row. Nothing is drawn when the file does not exist.
                 rec.Y = rec.Y - 80;
                 rec.Height = rec.Height * 3;
-                e.Graphics.DrawImage(Image.FromFile(Properties.Settings.Default.gstb), rec);
+                using (Image logo = Image.FromFile(Properties.Settings.Default.gstb))
+                {
+                    e.Graphics.DrawImage(logo, rec);
+                }
                 rec.Y = rec.Y + 80;
                 rec.Height = rec.Height / 3;
             }
@@ -86,7 +90,7 @@ namespace ZENRATRO
             rec.Width = width;
             // A 2-unit rule under the address row. Everything below starts 3 units under it, with
             // rec.Height still one body line.
-            e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y + rec.Height, rec.Right, rec.Y + rec.Height);
+            e.Graphics.DrawLine(pen2, rec.X, rec.Y + rec.Height, rec.Right, rec.Y + rec.Height);
             rec.Y = rec.Y + rec.Height + 3;
 
             #region 不同类型报告
@@ -276,7 +280,7 @@ namespace ZENRATRO
                 rec.Height = lineh2;
                 rec.Width = width;
 
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 e.Graphics.DrawString(Properties.Settings.Default.bgyj, tsFont, Brushes.Black, rec);
                 // No further page. Every layout except 8 and 9 fits on one page.
                 e.HasMorePages = false;
@@ -379,7 +383,7 @@ namespace ZENRATRO
                 rec.Height = lineh2;
                 rec.Width = width;
 
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 e.Graphics.DrawString(Properties.Settings.Default.bgyj, tsFont, Brushes.Black, rec);
                 e.HasMorePages = false;
                 bgFont.Dispose(); tsFont_Bold.Dispose(); tsFont.Dispose();
@@ -493,7 +497,7 @@ namespace ZENRATRO
                 rec.Height = lineh2;
                 rec.Width = width;
 
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 e.Graphics.DrawString(Properties.Settings.Default.bgyj, tsFont, Brushes.Black, rec);
                 e.HasMorePages = false;
                 bgFont.Dispose(); tsFont_Bold.Dispose(); tsFont.Dispose();
@@ -872,7 +876,7 @@ namespace ZENRATRO
                 rec.Y += rec.Height;
                 // The footer rule sits directly under the health level line, and the footer text
                 // starts 5 units lower.
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 _format.Alignment = StringAlignment.Center;
                 _format.LineAlignment = StringAlignment.Center;
                 rec.Y += 5;
@@ -1120,7 +1124,7 @@ namespace ZENRATRO
                     rec.Y += (bottomY - 2 * lineh1 - 13 - rec.Y);
                 }
                 rec.Y += 10;
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 _format.Alignment = StringAlignment.Center;
                 _format.LineAlignment = StringAlignment.Center;
                 rec.Y += 5;
@@ -1371,7 +1375,7 @@ namespace ZENRATRO
                 rec.Y += 3;
                 e.Graphics.DrawString("3. 健康程度： " + comboBox2.Text + "  级。（0级—健康，Ⅰ级—轻，Ⅱ级—中，Ⅲ级—偏重，Ⅳ—重）", tsFont, Brushes.Black, rec);
                 rec.Y += rec.Height;
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 _format.Alignment = StringAlignment.Center;
                 _format.LineAlignment = StringAlignment.Center;
                 rec.Y += 5;
@@ -1505,7 +1509,7 @@ namespace ZENRATRO
                 rec.Height = lineh2;
                 rec.Width = width;
 
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 e.Graphics.DrawString(Properties.Settings.Default.bgyj, tsFont, Brushes.Black, rec);
                 e.HasMorePages = false;
                 bgFont.Dispose(); tsFont_Bold.Dispose(); tsFont.Dispose();
@@ -1655,7 +1659,7 @@ namespace ZENRATRO
                 rec.Height = lineh2;
                 rec.Width = width;
 
-                e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                 e.Graphics.DrawString(Properties.Settings.Default.bgyj, tsFont, Brushes.Black, rec);
                 e.HasMorePages = false;
                 bgFont.Dispose(); tsFont_Bold.Dispose(); tsFont.Dispose();
@@ -1944,7 +1948,7 @@ namespace ZENRATRO
                     rec.Y += 3;
                     e.Graphics.DrawString("3. 健康程度： " + comboBox2.Text + "  级。（0级—健康，Ⅰ级—轻，Ⅱ级—中，Ⅲ级—偏重，Ⅳ—重）", tsFont, Brushes.Black, rec);
                     rec.Y += rec.Height;
-                    e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                    e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                     _format.Alignment = StringAlignment.Center;
                     _format.LineAlignment = StringAlignment.Center;
                     rec.Y += 5;
@@ -2254,7 +2258,7 @@ namespace ZENRATRO
                     // it.
                     e.Graphics.DrawString("3. 健康程度： " + comboBox2.Text + "  级。（0级—健康，Ⅰ级—轻，Ⅱ级—中，Ⅲ级—偏重，Ⅳ—重）", tsFont, Brushes.Black, rec);
                     rec.Y += rec.Height;
-                    e.Graphics.DrawLine(new Pen(Brushes.Black, 2), rec.X, rec.Y, rec.Right, rec.Y);
+                    e.Graphics.DrawLine(pen2, rec.X, rec.Y, rec.Right, rec.Y);
                     _format.Alignment = StringAlignment.Center;
                     _format.LineAlignment = StringAlignment.Center;
                     rec.Y += 5;
@@ -2270,6 +2274,7 @@ namespace ZENRATRO
             #endregion
 
             #endregion
+            pen2.Dispose();
         }
 
         // Mono's print dialog wraps the document's print controller in a status dialog, and its
