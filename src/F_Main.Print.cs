@@ -726,11 +726,11 @@ namespace ZENRATRO
                             // parses the filter as an expression. An undoubled quote would end the
                             // string literal and make Select throw. The rows are picked from the
                             // whole table again, by group and by name.
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
                             // The item cell is one lh high per matching row, and the name is
                             // centred vertically in it. Example: 2 rows at lh 14 give a 28-high
                             // cell.
-                            rec.Height = rowtypeae.Length * lh;
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -743,7 +743,7 @@ namespace ZENRATRO
                             // below changes only Alignment, so this stays in force for the whole
                             // group.
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 // Must equal the header's description width, rightX minus the 110
@@ -817,8 +817,8 @@ namespace ZENRATRO
                         foreach (string Li in list_ch)
                         {
                             // Same quote doubling as for the first group, filtered to bz_hxgx 1.
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
-                            rec.Height = rowtypeae.Length * lh;
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -826,7 +826,7 @@ namespace ZENRATRO
 
                             rec.Height = lh;
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 rec.Width = width - 30 - 80 - 90;
@@ -999,8 +999,8 @@ namespace ZENRATRO
                         {
                             // Quotes in the name are doubled for the Select filter, as in layout
                             // 5.
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
-                            rec.Height = rowtypeae.Length * lh;
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -1008,7 +1008,7 @@ namespace ZENRATRO
 
                             rec.Height = lh;
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 rec.Width = width - 30 - 80 - 90;
@@ -1062,8 +1062,8 @@ namespace ZENRATRO
                         }
                         foreach (string Li in list_ch)
                         {
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
-                            rec.Height = rowtypeae.Length * lh;
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -1071,7 +1071,7 @@ namespace ZENRATRO
 
                             rec.Height = lh;
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 rec.Width = width - 30 - 80 - 90;
@@ -1263,8 +1263,8 @@ namespace ZENRATRO
                         {
                             // Quotes in the name are doubled for the Select filter, as in layout
                             // 5.
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
-                            rec.Height = rowtypeae.Length * lh;
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -1272,7 +1272,7 @@ namespace ZENRATRO
 
                             rec.Height = lh;
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 rec.Width = width - 30 - 80 - 90;
@@ -1324,8 +1324,8 @@ namespace ZENRATRO
                         }
                         foreach (string Li in list_ch)
                         {
-                            zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
-                            rec.Height = rowtypeae.Length * lh;
+                            zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
+                            rec.Height = row_xm.Length * lh;
                             _format.LineAlignment = StringAlignment.Center;
                             rec.X = startX + 30;
                             rec.Width = 80;
@@ -1333,7 +1333,7 @@ namespace ZENRATRO
 
                             rec.Height = lh;
                             _format.LineAlignment = StringAlignment.Far;
-                            foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                            foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                             {
                                 rec.X = startX + 30 + 80;
                                 rec.Width = width - 30 - 80 - 90;
@@ -1836,8 +1836,8 @@ namespace ZENRATRO
                             {
                                 // Quotes in the name are doubled for the Select filter, as in
                                 // layout 5.
-                                zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
-                                rec.Height = rowtypeae.Length * lh;
+                                zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
+                                rec.Height = row_xm.Length * lh;
                                 _format.LineAlignment = StringAlignment.Center;
                                 rec.X = startX + 30;
                                 rec.Width = 80;
@@ -1845,7 +1845,7 @@ namespace ZENRATRO
 
                                 rec.Height = lh;
                                 _format.LineAlignment = StringAlignment.Far;
-                                foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                                foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                                 {
                                     rec.X = startX + 30 + 80;
                                     rec.Width = width - 30 - 80 - 90;
@@ -1897,8 +1897,8 @@ namespace ZENRATRO
                             }
                             foreach (string Li in list_ch)
                             {
-                                zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
-                                rec.Height = rowtypeae.Length * lh;
+                                zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
+                                rec.Height = row_xm.Length * lh;
                                 _format.LineAlignment = StringAlignment.Center;
                                 rec.X = startX + 30;
                                 rec.Width = 80;
@@ -1906,7 +1906,7 @@ namespace ZENRATRO
 
                                 rec.Height = lh;
                                 _format.LineAlignment = StringAlignment.Far;
-                                foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                                foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                                 {
                                     rec.X = startX + 30 + 80;
                                     rec.Width = width - 30 - 80 - 90;
@@ -2144,8 +2144,8 @@ namespace ZENRATRO
                             {
                                 // Quotes in the name are doubled for the Select filter, as in
                                 // layout 5.
-                                zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
-                                rec.Height = rowtypeae.Length * lh;
+                                zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=0 and xm='" + Li.Replace("'", "''") + "'");
+                                rec.Height = row_xm.Length * lh;
                                 _format.LineAlignment = StringAlignment.Center;
                                 rec.X = startX + 30;
                                 rec.Width = 80;
@@ -2153,7 +2153,7 @@ namespace ZENRATRO
 
                                 rec.Height = lh;
                                 _format.LineAlignment = StringAlignment.Far;
-                                foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                                foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                                 {
                                     rec.X = startX + 30 + 80;
                                     rec.Width = width - 30 - 80 - 90;
@@ -2205,8 +2205,8 @@ namespace ZENRATRO
                             }
                             foreach (string Li in list_ch)
                             {
-                                zenratroDataSet.u_bl_xxbxRow[] rowtypeae = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
-                                rec.Height = rowtypeae.Length * lh;
+                                zenratroDataSet.u_bl_xxbxRow[] row_xm = (zenratroDataSet.u_bl_xxbxRow[])u_bl_xxbx.Select("bz_hxgx=1 and xm='" + Li.Replace("'", "''") + "'");
+                                rec.Height = row_xm.Length * lh;
                                 _format.LineAlignment = StringAlignment.Center;
                                 rec.X = startX + 30;
                                 rec.Width = 80;
@@ -2214,7 +2214,7 @@ namespace ZENRATRO
 
                                 rec.Height = lh;
                                 _format.LineAlignment = StringAlignment.Far;
-                                foreach (zenratroDataSet.u_bl_xxbxRow row in rowtypeae)
+                                foreach (zenratroDataSet.u_bl_xxbxRow row in row_xm)
                                 {
                                     rec.X = startX + 30 + 80;
                                     rec.Width = width - 30 - 80 - 90;
