@@ -433,7 +433,7 @@ namespace ZENRATRO
 
         private void b_save_Click(object sender, EventArgs e)
         {
-            string str,zhidan;
+            string str;
             bool bz_sfxjb;  //标志是否新建病例
             OleDbTransaction ot;
             // An empty case number means this save creates a new case.
@@ -625,9 +625,9 @@ namespace ZENRATRO
                         // Row i pairs with the labels named "xx_" + i + "1", "2" and "3" in
                         // tableLayoutPanel1. A "√" label is stored as 1 and any other text as 0,
                         // so label names must follow the row order.
-                        cmd.Parameters["@bz_1"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "1"] as Label).Text == "√" ? 1 : 0;
-                        cmd.Parameters["@bz_2"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "2"] as Label).Text == "√" ? 1 : 0;
-                        cmd.Parameters["@bz_3"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "3"] as Label).Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_1"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "1"].Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_2"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "2"].Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_3"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "3"].Text == "√" ? 1 : 0;
                         cmd.ExecuteNonQuery();
                     }
                 }
@@ -647,9 +647,9 @@ namespace ZENRATRO
                         cmd.Parameters["@bz_hxgx"].Value = u_xxbx[i].bz_hxgx;
                         cmd.Parameters["@xm"].Value = u_xxbx[i].xm;
                         cmd.Parameters["@xxbx"].Value = u_xxbx[i].xxbx;
-                        cmd.Parameters["@bz_1"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "1"] as Label).Text == "√" ? 1 : 0;
-                        cmd.Parameters["@bz_2"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "2"] as Label).Text == "√" ? 1 : 0;
-                        cmd.Parameters["@bz_3"].Value = (tableLayoutPanel1.Controls["xx_" + i.ToString() + "3"] as Label).Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_1"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "1"].Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_2"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "2"].Text == "√" ? 1 : 0;
+                        cmd.Parameters["@bz_3"].Value = tableLayoutPanel1.Controls["xx_" + i.ToString() + "3"].Text == "√" ? 1 : 0;
                         cmd.ExecuteNonQuery();
                     }
                 }
